@@ -4,6 +4,9 @@ using UnityEngine;
 [Serializable]
 public partial class AnimationBlending : MonoBehaviour
 {
+    public AnimationClip[] Anims;
+    public float fadeTime;
+
     public AnimationBlending()
     {
     }

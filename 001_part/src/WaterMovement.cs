@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class WaterMovement : MonoBehaviour
 {
+    public float speed;
+    public float alpha;
+    public float waveScale;
+
     public WaterMovement()
     {
         this.speed = 0.7f;

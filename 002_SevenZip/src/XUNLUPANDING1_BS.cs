@@ -28,7 +28,7 @@ public class XUNLUPANDING1_BS : MonoBehaviour {
 								StartCoroutine("liucheng");
 						} else {
 								GameObject konglong = GameObject.Find (othername);
-								konglong.GetComponent<navxunlu> ().targetOne = changeTG;
+								konglong.GetComponent<navxunluTY> ().target = changeTG;
 						}
 				} 
 
@@ -42,15 +42,15 @@ public class XUNLUPANDING1_BS : MonoBehaviour {
 		GameObject konglong=GameObject.Find(othername);
 		// Both the steering script and the agent are disabled, so the creature stays put while the
 		// clip plays.
-		konglong.GetComponent<navxunlu>().enabled=false;
+		konglong.GetComponent<navxunluTY>().enabled=false;
 		konglong.GetComponent<NavMeshAgent>().enabled=false;
 		konglong.transform.GetChild(0).animation.CrossFade("Take 001");
 		audio.clip=kladio;
 		audio.Play();
 		yield return new WaitForSeconds(20);
-		konglong.GetComponent<navxunlu>().targetOne=changeTG;
+		konglong.GetComponent<navxunluTY>().target=changeTG;
 		konglong.GetComponent<NavMeshAgent>().enabled=true;
-		konglong.GetComponent<navxunlu>().enabled=true;
+		konglong.GetComponent<navxunluTY>().enabled=true;
 		konglong.transform.GetChild(0).animation.CrossFade("walk1");
 		// The collider stays off 2 s longer, giving the creature time to leave before it can fire
 		// again.

@@ -1,0 +1,43 @@
+using System;
+
+namespace SevenZip.Compression.RangeCoder
+{
+	/// <summary>
+	/// One adaptive bit model: Prob is the chance of a 0, out of 2^11.
+	/// </summary>
+	struct BitDecoder
+	{
+		public const int kNumBitModelTotalBits = 11;
+		public const uint kBitModelTotal = (1 << kNumBitModelTotalBits);
+		const int kNumMoveBits = 5;
+
+		uint Prob;
+
+		public void Init() { Prob = kBitModelTotal >> 1; }
+
+		public uint Decode(Decoder rangeDecoder)
+		{
+			uint newBound = (uint)(rangeDecoder.Range >> kNumBitModelTotalBits) * (uint)Prob;
+			uint bit;
+			if (rangeDecoder.Code < newBound)
+			{
+				rangeDecoder.Range = newBound;
+				Prob += (kBitModelTotal - Prob) >> kNumMoveBits;
+				bit = 0;
+			}
+			else
+			{
+				rangeDecoder.Range -= newBound;
+				rangeDecoder.Code -= newBound;
+				Prob -= (Prob) >> kNumMoveBits;
+				bit = 1;
+			}
+			if (rangeDecoder.Range < Decoder.kTopValue)
+			{
+				rangeDecoder.Code = (rangeDecoder.Code << 8) | (byte)rangeDecoder.Stream.ReadByte();
+				rangeDecoder.Range <<= 8;
+			}
+			return bit;
+		}
+	}
+}
