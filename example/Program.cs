@@ -23,10 +23,12 @@ class Program
 
 		Console.WriteLine("Native app: messgae(" + url + ")");
 		loader.SendMessage("messgae", url);
+		float shown = 0;
 		while (Application.loadedLevelName != "dakaiyanjie")
 		{
 			Host.Frame(0.02f);
-			Console.WriteLine("Download progress: " + test.progressBar.value);
+			if (test.progressBar.value != shown)
+				Console.WriteLine("Download progress: " + (shown = test.progressBar.value));
 		}
 
 		Console.WriteLine("Click on the quit button");
