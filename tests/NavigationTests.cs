@@ -332,12 +332,16 @@ public class NavigationTests : SceneTest
 		Assert.Equal(90, walker.transform.eulerAngles.y, 2);
 
 		Enter(path, "runline9");
+		Vector3 stop = walker.transform.position;
 		Assert.True(model.IsPlaying("longidle"));
 		Assert.Same(clip, walker.clip);
 		Assert.True(walker.isPlaying && !walker.loop);
 		Host.Run(5.9f);
 		Assert.True(model.IsPlaying("longidle"));
+		Near(stop, walker.transform.position);
 		Host.Frame(0.1f);
 		Assert.True(model.IsPlaying("longrun"));
+		Host.Run(1);
+		Assert.Equal(4.5f, Vector3.Distance(stop, walker.transform.position), 1);
 	}
 }

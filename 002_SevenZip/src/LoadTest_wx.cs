@@ -67,6 +67,12 @@ public class LoadTest_wx : MonoBehaviour {
 		download= WWW.LoadFromCacheOrDownload(stringToEdit,1);
 		
 		yield return download;
+		// A failed download has no bundle, so the level is not loaded.
+		if (download.error != null)
+		{
+			Debug.Log(download.error);
+			yield break;
+		}
 		// Loading the bundle makes its scene CJname available to LoadLevelAsync.
 		AssetBundle bundle = download.assetBundle;
 		Application.LoadLevelAsync(CJname);

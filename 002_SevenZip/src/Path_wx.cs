@@ -37,6 +37,7 @@ public class Path_wx : MonoBehaviour {
 	}
 	void idestart()
 	{
+		iTween.Stop(gameObject);
 		konglong.GetComponent<Animation>().CrossFade("longidle");
 		audio.loop=false;
 		// kladio must hold at least two clips; index 1 is the one played at the stop.

@@ -58,6 +58,12 @@ public class Test_wx : MonoBehaviour {
 		// The version is fixed at 1, so a bundle already cached for this URL is reused rather than
 		// downloaded again.
 		yield return download;
+		// A failed download has no bundle, so the level is not loaded.
+		if (download.error != null)
+		{
+			Debug.Log(download.error);
+			yield break;
+		}
 		//安卓下新建AssetBundle，磁盘下载
 		AssetBundle bundle = download.assetBundle; 
 		

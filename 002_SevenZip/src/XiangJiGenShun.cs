@@ -386,6 +386,18 @@ public class XiangJiGenShun : MonoBehaviour
 		
 		
 		}
+		else
+		{
+			// A ray that hits nothing is looking away too: every slider is hidden and reset.
+			m_UISlider.value = 0;
+			
+			for(int i = 0; i < UI_JIndu.Length; i++)
+			{
+				UI_JIndu [i].SetActiveRecursively(false);
+				
+				UI_JIndu [i].GetComponent<UISlider>().value = 0;
+			}
+		}
 	}
 	
 	
@@ -597,13 +609,16 @@ public class XiangJiGenShun : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Keeps gaze input locked for 1.5 seconds after Start so the slider does not fill at once.
+	/// Keeps gaze input locked for 1.5 seconds after Start so the slider does not fill at once,
+	/// then empties the load bar, which fills while the lock holds, for the next load.
 	/// </summary>
 	IEnumerator YanShi2()
 	{
 		yield return new WaitForSeconds (1.5f); 
 		
 		m_blo = false;
+		
+		progressBar.value = 0;
 		
 	}
 	

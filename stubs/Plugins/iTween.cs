@@ -55,6 +55,16 @@ public class iTween : MonoBehaviour
 		tween.turned = 0;
 	}
 
+	/// <summary>
+	/// Stops every move and turn of the object.
+	/// </summary>
+	public static void Stop(GameObject target)
+	{
+		iTween tween = target.GetComponent<iTween>();
+		if (tween != null)
+			Destroy(tween);
+	}
+
 	void Update()
 	{
 		float step = speed * Time.deltaTime;

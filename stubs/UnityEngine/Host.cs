@@ -286,8 +286,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A download from a file:// URL or a path, ChunkSize bytes a frame; a cached one is done at
-	/// once.
+	/// A download from a file:// URL or a path, ChunkSize bytes a frame; a cached or failed one is
+	/// done at once.
 	/// </summary>
 	public class WWW
 	{
@@ -304,10 +304,22 @@ namespace UnityEngine
 				received = bytes.Length;
 			else
 			{
-				bytes = File.ReadAllBytes(url.StartsWith("file://") ? new Uri(url).LocalPath : url);
+				string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
+				if (!File.Exists(path))
+				{
+					error = "Couldn't open file " + path;
+					bytes = new byte[0];
+					return;
+				}
+				bytes = File.ReadAllBytes(path);
 				loading.Add(this);
 			}
 		}
+
+		/// <summary>
+		/// Null, or why the download failed: then it is done with no bundle.
+		/// </summary>
+		public readonly string error;
 
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
@@ -316,7 +328,7 @@ namespace UnityEngine
 
 		public bool isDone { get { return received == bytes.Length; } }
 		public float progress { get { return bytes.Length == 0 ? 1 : (float)received / bytes.Length; } }
-		public AssetBundle assetBundle { get { return isDone ? new AssetBundle(bytes) : null; } }
+		public AssetBundle assetBundle { get { return isDone && error == null ? new AssetBundle(bytes) : null; } }
 
 		internal static void Advance()
 		{
