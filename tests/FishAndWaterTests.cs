@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Part001Tests : SceneTest
+public class FishAndWaterTests : SceneTest
 {
 	[Fact]
 	public void FishSwimEatWhileFireIsHeldAndBlendBySwitches()
