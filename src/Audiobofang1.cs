@@ -11,7 +11,7 @@ public class Audiobofang1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	void radointNM()
 	{

@@ -52,8 +52,8 @@ public class FanHui : MonoBehaviour
 		
 		m_ZhuChangJing.SetActive(true);
 		
-		// One frame of delay lets the hub scene activate before the camera script is re-enabled
-		// and restarted.
+		// A 0.1 s delay lets the hub scene activate before the camera script is re-enabled and
+		// restarted.
 		yield return new WaitForSeconds (0.1f);
 		
 		m_ZhuXiangJi.GetComponent<XiangJiGenShun>().enabled = true;

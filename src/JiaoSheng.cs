@@ -32,9 +32,9 @@ public class JiaoSheng : MonoBehaviour {
    IEnumerator JiaoSheng_1 ()
 		{
 			
-			int m_asd = Random.Range(6, 15);
+			int wait = Random.Range(6, 15);
 			
-			yield return new WaitForSeconds (m_asd); 
+			yield return new WaitForSeconds (wait); 
 			
 			m_aud.enabled = true;
 

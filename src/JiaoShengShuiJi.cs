@@ -34,9 +34,9 @@ public class JiaoShengShuiJi : MonoBehaviour
 	{
 			
 		// Waits 13 to 17 seconds, since the top value is excluded.
-		int m_asd = Random.Range(13, 18);
+		int wait = Random.Range(13, 18);
 			
-		yield return new WaitForSeconds (m_asd); 
+		yield return new WaitForSeconds (wait); 
 		
 		print(m_int);
 		

@@ -48,8 +48,8 @@ public class LoadTest_wx : MonoBehaviour {
 		{
 			GameObject.Find("Button"+i).GetComponent<BoxCollider>().enabled=false;
 		}
-		string[] French = str.Split(new char[]{'?'});
-		stringToEdit=French[1];
+		string[] parts = str.Split(new char[]{'?'});
+		stringToEdit=parts[1];
 		Debug.Log(stringToEdit);
 
 		if(stringToEdit != null)

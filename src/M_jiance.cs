@@ -44,8 +44,7 @@ public class M_jiance : MonoBehaviour {
 		beishu++;
 		
 		// Num_b must hold an integer or Parse throws; four hits add 100.
-		int CCC = int.Parse(Num_b.text) + 25;
-		Num_b.text = CCC.ToString();
+		Num_b.text = (int.Parse(Num_b.text) + 25).ToString();
 	
 			
 				

@@ -12,9 +12,8 @@ public class Path_wx : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Runs every frame. -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen from
-		// dimming.
-		Screen.sleepTimeout = -1;
+		// Runs every frame, which keeps the screen from dimming.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	void movestart()
 	{

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine;
 
 /// <summary>
 /// Gaze picker: a ray from the active camera fills a slider for each planet, and a full slider
@@ -404,7 +403,7 @@ public class XiangJiGenShun : MonoBehaviour
 	void OnSheXian()
 	{
 					
-		UI_JIndu [0].SetActiveRecursively(true);;
+		UI_JIndu [0].SetActiveRecursively(true);
 		
 			
 				

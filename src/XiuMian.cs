@@ -7,9 +7,8 @@ public class XiuMian : MonoBehaviour {
 	}
 	
 	void Update () {
-		// A value of -1 equals SleepTimeout.NeverSleep. It is reapplied every frame to keep the
-		// screen awake.
-		Screen.sleepTimeout = -1;
+		// Reapplied every frame to keep the screen awake.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 	}
 

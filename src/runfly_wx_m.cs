@@ -40,8 +40,8 @@ public class runfly_wx_m : MonoBehaviour {
 					
 				moveDirection = transform.TransformDirection(Vector3.forward);
 					
-				// Speed is 1 × 20 × 20 = 400 units per second along the object's forward axis.
-				controller.Move(moveDirection*1f*Time.deltaTime*20*20);
+				// Speed is 20 × 20 = 400 units per second along the object's forward axis.
+				controller.Move(moveDirection*Time.deltaTime*20*20);
 			
 		}
 		
